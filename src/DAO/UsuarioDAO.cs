@@ -323,13 +323,9 @@ namespace PrinterTuxAgent.DAO
                         usu.Pin = int.Parse(drUsuario.GetString(drUsuario.GetOrdinal("pin")));
                         usu.Cod_politica = getPolitica(usu.Id);
                         usu.Dict_centro_custo = getCentroCusto(usu.Id);
-                        // Ordinals 9, 22 and 23 assume a fixed column layout: usuario.* begins at
-                        // ordinal 1 after tabela_modulo_perl, so any column added to or removed
-                        // from usuario shifts these reads onto the wrong field while the DBNull
-                        // checks still test the named columns.
-                        usu.Cod_apontamento = drUsuario["cod_apontamento"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(9);
-                        usu.Cota_infinita = drUsuario["quota_infinita"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(22);
-                        usu.Impressao_segura = drUsuario["impressao_segura"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(23);
+                        usu.Cod_apontamento = drUsuario["cod_apontamento"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(drUsuario.GetOrdinal("cod_apontamento"));
+                        usu.Cota_infinita = drUsuario["quota_infinita"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(drUsuario.GetOrdinal("quota_infinita"));
+                        usu.Impressao_segura = drUsuario["impressao_segura"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(drUsuario.GetOrdinal("impressao_segura"));
                         usu.Centrocustoativado = drUsuario["valor"].ToString().Equals("sim") ? 1 : 0;
                         // Here the silent flag is looked up by the login passed in rather than the
                         // one read from the row; both match because the query filters on that

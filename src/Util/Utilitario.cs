@@ -220,8 +220,9 @@ namespace PrinterTuxAgent.Util
 
                 if (SessaoSistema.User.Impressao_segura == 0)
                 {
-                    // Busy-waits without delay or timeout until the local table shows an id above
-                    // the snapshot. This thread stays blocked until that happens.
+                    // Busy-waits without delay or timeout until the central table shows an id above
+                    // the snapshot, written by the print server once the resumed job reaches it.
+                    // This thread stays blocked until that happens.
                     while (cont <= ultimaimpressao)
                     {
                         cont = new UtilDAO().ultimaImpressaoByUser(SessaoSistema.User.Id);
