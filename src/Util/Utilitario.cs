@@ -158,7 +158,11 @@ namespace PrinterTuxAgent.Util
             }
             return ip;
         }
-        public void modoSilencioso(PrintSystemJobInfo job)
+        /// <summary>
+        /// Records a paused job. Silent users keep the defaults; frmApontamento passes the user's
+        /// note and chosen cost centre.
+        /// </summary>
+        public void modoSilencioso(PrintSystemJobInfo job, string observacao = "silent", int? codCentroCusto = null)
         {
             NotifyIcon notifyIcon = new NotifyIcon();
             JobDAO dao = new JobDAO();
@@ -208,10 +212,10 @@ namespace PrinterTuxAgent.Util
             i.Cor = (int)job.HostingPrintQueue.CurrentJobSettings.CurrentPrintTicket.OutputColor;
             i.Status = job.JobStatus.ToString();
             i.Cod_usuario = SessaoSistema.User.Id;
-            i.Observacao = "silent";
-            // Uses the first cost centre in the user's dictionary. An empty dictionary throws
-            // here.
-            i.Cod_centro_custo = SessaoSistema.User.Dict_centro_custo.Keys.ElementAt(0);
+            i.Observacao = observacao;
+            // Unless a cost centre is given, uses the first one in the user's dictionary. An
+            // empty dictionary throws here.
+            i.Cod_centro_custo = codCentroCusto ?? SessaoSistema.User.Dict_centro_custo.Keys.ElementAt(0);
 
 
             if (new JobDAO().insertImpressoesLocal(i))
