@@ -4,7 +4,6 @@
 #                     the stand-in spooler with queue Fila01, Xvfb on :99 when there is no display
 set -e
 cd "$(dirname "$0")"
-export MONO_ENV_OPTIONS="--debug"
 
 # The central database on this machine, with the user and password of the agent's default settings.
 banco() {
