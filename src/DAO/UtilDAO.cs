@@ -108,10 +108,7 @@ namespace PrinterTuxAgent.DAO
             try
             {
                 conmysql.Open();
-                StringBuilder sql = new StringBuilder();
-                sql.Append(consulta);
-
-                MySqlCommand cmtmysql = new MySqlCommand(sql.ToString(), conmysql);
+                MySqlCommand cmtmysql = new MySqlCommand(consulta, conmysql);
                 cmtmysql.Parameters.AddWithValue("@cod_usuario", codUsuario);
                 object ultima = cmtmysql.ExecuteScalar();
                 result = ultima.Equals(DBNull.Value) ? 0 : Convert.ToInt32(ultima);
