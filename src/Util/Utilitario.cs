@@ -140,7 +140,9 @@ namespace PrinterTuxAgent.Util
             {
                 String[] sa = i.ToString().Split('.');
                 String[] sb = caminhoip.Split('.');
-                if (sb.Length == sa.Length)
+                // Only addresses of three or more dotted parts are compared: an IPv6 address and a
+                // bare host name both split into one part.
+                if (sb.Length == sa.Length && sa.Length > 2)
                 {
                     if (sa[0] == sb[0] && sa[1] == sb[1] && sa[2] == sb[2])
                     {
