@@ -6,13 +6,16 @@ using System.Collections.Generic;
 
 namespace System.Management
 {
-    public class ManagementObjectCollection : List<ManagementObject> { }
+    public class ManagementObjectCollection : List<ManagementObject>, IDisposable
+    {
+        public void Dispose() { }
+    }
 
     public class PropertyData { public object Value { get; internal set; } }
 
     public class PropertyDataCollection : Dictionary<string, PropertyData> { }
 
-    public class ManagementObjectSearcher
+    public class ManagementObjectSearcher : IDisposable
     {
         private readonly string query;
 
@@ -31,6 +34,9 @@ namespace System.Management
                     jobs.Add(new ManagementObject(fila, id));
             return jobs;
         }
+
+        // The folder holds no handle to release.
+        public void Dispose() { }
     }
 
     public class ManagementObject

@@ -101,29 +101,31 @@ namespace PrinterTuxAgent.Util
 
             bool isSuccess = false;
 
-            ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PrintJob");
-
-            foreach (ManagementObject printJob in searcher.Get())
+            using (ManagementObjectSearcher searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PrintJob"))
+            using (ManagementObjectCollection printJobs = searcher.Get())
             {
-
-                // WMI names print jobs as "printer, id". The text before the comma is the printer
-                // and the text after it is the job number.
-                string name = printJob.Properties["Name"].Value.ToString();
-                string[] arrName = name.Split(Convert.ToChar(","));
-                string _printerName = arrName[0];
-                int _printJobID = Convert.ToInt32(arrName[1]);
-                string documentName = printJob.Properties["Document"].Value.ToString();
-                
-
-                // The printer name is compared case-insensitively, while the job id must match
-                // exactly.
-                if (string.Compare(_printerName, printerName, true) == 0 && _printJobID == printJobID)
+                foreach (ManagementObject printJob in printJobs)
                 {
 
-                    printJob.InvokeMethod("Pause", null);
-                    isSuccess = true;
-                    break;
+                    // WMI names print jobs as "printer, id". The text before the comma is the printer
+                    // and the text after it is the job number.
+                    string name = printJob.Properties["Name"].Value.ToString();
+                    string[] arrName = name.Split(Convert.ToChar(","));
+                    string _printerName = arrName[0];
+                    int _printJobID = Convert.ToInt32(arrName[1]);
+                    string documentName = printJob.Properties["Document"].Value.ToString();
+                
 
+                    // The printer name is compared case-insensitively, while the job id must match
+                    // exactly.
+                    if (string.Compare(_printerName, printerName, true) == 0 && _printJobID == printJobID)
+                    {
+
+                        printJob.InvokeMethod("Pause", null);
+                        isSuccess = true;
+                        break;
+
+                    }
                 }
             }
             
