@@ -169,6 +169,9 @@ namespace PrinterTuxAgent.Util
         public void modoSilencioso(PrintSystemJobInfo job, string observacao = "silent", int? codCentroCusto = null)
         {
             NotifyIcon notifyIcon = new NotifyIcon();
+            // The icon only carries the balloon, so it goes when the balloon does.
+            notifyIcon.BalloonTipClosed += delegate { notifyIcon.Dispose(); };
+            notifyIcon.BalloonTipClicked += delegate { notifyIcon.Dispose(); };
             JobDAO dao = new JobDAO();
              
             PrintJob printJob = new PrintJob(job.HostingPrintQueue.Name, job.JobIdentifier);
