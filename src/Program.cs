@@ -25,7 +25,7 @@ namespace PrinterTuxAgent
                 return;
             }
 
-            SessaoSistema.User = new UsuarioDAO().getUsuarioThree(new Utilitario().getUserWindows());
+            SessaoSistema.User = new UsuarioDAO().getUsuarioLoginCompleto(new Utilitario().getUserWindows());
             if (SessaoSistema.User == null && new frmLogin().ShowDialog() != DialogResult.OK)
                 return;
 

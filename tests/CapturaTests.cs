@@ -22,7 +22,7 @@ namespace PrinterTuxAgent.Tests
         {
             Ambiente.Recria();
             new Utilitario().TimerCallback(null);
-            SessaoSistema.User = new UsuarioDAO().getUsuarioThree("ana");
+            SessaoSistema.User = new UsuarioDAO().getUsuarioLoginCompleto("ana");
             Principal = new frmPrincipal();
         }
 
@@ -44,7 +44,7 @@ namespace PrinterTuxAgent.Tests
 
         string Imprime(string login, string fila, string documento, int paginas, int copias)
         {
-            SessaoSistema.User = new UsuarioDAO().getUsuarioThree(login);
+            SessaoSistema.User = new UsuarioDAO().getUsuarioLoginCompleto(login);
             string id = Ambiente.Spool("print " + fila + " " + documento + " " + paginas + " " + copias);
             mensagens = Ambiente.Mensagens(() => agente.Principal.tmrFilas_Tick(null, EventArgs.Empty));
             return id;

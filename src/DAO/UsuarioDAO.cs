@@ -213,7 +213,7 @@ namespace PrinterTuxAgent.DAO
             return usu;
         }
 
-        public Usuario getUsuarioPinTwo(string pin)
+        public Usuario getUsuarioPinCompleto(string pin)
         {
 
             Usuario usu = new Usuario();
@@ -282,7 +282,7 @@ namespace PrinterTuxAgent.DAO
             catch (Exception ex)
             {
                 (new frmMsg("[Exceção: ]" + ex.Message)).ShowDialog();
-                RegistraLog.Log("getUsuarioPinTwo ->> " + ex.Message, @"ArquivoLog.tux");
+                RegistraLog.Log("getUsuarioPinCompleto ->> " + ex.Message, @"ArquivoLog.tux");
                 throw;
             }
             finally
@@ -292,7 +292,7 @@ namespace PrinterTuxAgent.DAO
             return usu;
         }
 
-        public Usuario getUsuarioTwo(string usuario, string pin)
+        public Usuario getUsuarioCompleto(string usuario, string pin)
         {
 
             Usuario usu = new Usuario();
@@ -343,7 +343,7 @@ namespace PrinterTuxAgent.DAO
             catch (Exception ex)
             {
                 (new frmMsg("[Exceção: ]" + ex.Message)).ShowDialog();
-                RegistraLog.Log("getUsuarioTwo ->> " + ex.Message, @"ArquivoLog.tux");
+                RegistraLog.Log("getUsuarioCompleto ->> " + ex.Message, @"ArquivoLog.tux");
                 throw;
             }
             finally
@@ -354,7 +354,7 @@ namespace PrinterTuxAgent.DAO
             return usu;
         }
 
-        public Usuario getUsuarioThree(string usuario)
+        public Usuario getUsuarioLoginCompleto(string usuario)
         {
             Usuario usu = new Usuario();
             MySqlConnection cn = ConnectionDAO.getConnectionM();
@@ -401,7 +401,7 @@ namespace PrinterTuxAgent.DAO
             catch (Exception ex)
             {
                 (new frmMsg("[Exceção: ]" + ex.Message)).ShowDialog();
-                RegistraLog.Log("getUsuarioThree ->> " + ex.Message, @"ArquivoLog.tux");
+                RegistraLog.Log("getUsuarioLoginCompleto ->> " + ex.Message, @"ArquivoLog.tux");
                 throw;
             }
             finally

@@ -19,7 +19,7 @@ namespace PrinterTuxAgent.Formularios
         private void btnEntrar_Click(object sender, EventArgs e)
         {
             UsuarioDAO dao = new UsuarioDAO();
-            SessaoSistema.User = txtLogin.Text == string.Empty ? dao.getUsuarioPinTwo(txtPin.Text) : dao.getUsuarioTwo(txtLogin.Text, txtPin.Text);
+            SessaoSistema.User = txtLogin.Text == string.Empty ? dao.getUsuarioPinCompleto(txtPin.Text) : dao.getUsuarioCompleto(txtLogin.Text, txtPin.Text);
 
             if (SessaoSistema.User == null)
             {
