@@ -563,19 +563,19 @@ namespace PrinterTuxAgent.DAO
 
        
 
-        public Boolean getValidaImpressora(int codigoPolitica, PrintQueue port)
+        public Boolean getValidaImpressora(int codigoPolitica, PrintQueue fila)
         {
             Boolean retorno = false;
-            String[] ex;
+            String[] partesPorta;
 
             // The queue port name must contain exactly one '-'; the part after it is the virtual
             // queue name compared with impressora.fila_virtual. For example "TUX-Fila01" gives
             // "Fila01", while "TUX-A-B" is rejected.
-            ex = port.QueuePort.Name.Split('-');
+            partesPorta = fila.QueuePort.Name.Split('-');
 
             // A port name without exactly one '-' returns false before any database connection is
             // opened.
-            if (ex.Length != 2)
+            if (partesPorta.Length != 2)
                 return retorno;
             MySqlConnection cn = ConnectionDAO.getConnectionM();
             try
@@ -587,7 +587,7 @@ namespace PrinterTuxAgent.DAO
 
                 MySqlCommand cmdImpressora = new MySqlCommand(strSql.ToString(), cn);
                 cmdImpressora.Parameters.AddWithValue("@cod_politica", codigoPolitica);
-                cmdImpressora.Parameters.AddWithValue("@fila_virtual", ex[1].Trim());
+                cmdImpressora.Parameters.AddWithValue("@fila_virtual", partesPorta[1].Trim());
                 MySqlDataReader drImpressora = cmdImpressora.ExecuteReader();
 
                 if (drImpressora.HasRows)
@@ -601,10 +601,10 @@ namespace PrinterTuxAgent.DAO
                 }
 
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                (new frmMsg("[Exceção: ]" + ex2.Message)).ShowDialog();
-                RegistraLog.Log("getValidaImpressora ->> " + ex2.Message, @"ArquivoLog.tux");
+                (new frmMsg("[Exceção: ]" + ex.Message)).ShowDialog();
+                RegistraLog.Log("getValidaImpressora ->> " + ex.Message, @"ArquivoLog.tux");
                 throw;
 
             }
@@ -615,7 +615,7 @@ namespace PrinterTuxAgent.DAO
 
             return retorno;
         }
-        public Boolean getValidaImpressoraTwo(int codigoPolitica, string nomefila)
+        public Boolean getValidaImpressoraFila(int codigoPolitica, string nomefila)
         {
             Boolean retorno = false;
             MySqlConnection cn = ConnectionDAO.getConnectionM();
@@ -645,10 +645,10 @@ namespace PrinterTuxAgent.DAO
                 }
 
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                (new frmMsg("[Exceção: ]" + ex2.Message)).ShowDialog();
-                RegistraLog.Log("getValidaImpressoraTwo ->> " + ex2.Message, @"ArquivoLog.tux");
+                (new frmMsg("[Exceção: ]" + ex.Message)).ShowDialog();
+                RegistraLog.Log("getValidaImpressoraFila ->> " + ex.Message, @"ArquivoLog.tux");
                 throw;
 
             }
