@@ -50,7 +50,6 @@ namespace System.Management
             this.id = id;
             Properties = new PropertyDataCollection();
             Properties["Name"] = new PropertyData { Value = fila + ", " + id };
-            Properties["Document"] = new PropertyData { Value = Spool.Le(Spool.Arquivo(fila, id))["document"] };
         }
 
         public PropertyDataCollection Properties { get; private set; }

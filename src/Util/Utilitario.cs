@@ -110,10 +110,9 @@ namespace PrinterTuxAgent.Util
                     // WMI names print jobs as "printer, id". The text before the comma is the printer
                     // and the text after it is the job number.
                     string name = printJob.Properties["Name"].Value.ToString();
-                    string[] arrName = name.Split(Convert.ToChar(","));
+                    string[] arrName = name.Split(',');
                     string _printerName = arrName[0];
                     int _printJobID = Convert.ToInt32(arrName[1]);
-                    string documentName = printJob.Properties["Document"].Value.ToString();
                 
 
                     // The printer name is compared case-insensitively, while the job id must match
@@ -136,7 +135,6 @@ namespace PrinterTuxAgent.Util
             string ip = string.Empty;
             string caminhoip = Settings.Default["CaminhoBD"].ToString();
             IPAddress[] ipadd = Dns.GetHostAddresses(Environment.MachineName);
-            string[] ips = new string[ipadd.Length];
 
             foreach (IPAddress i in ipadd)
             {
@@ -215,7 +213,7 @@ namespace PrinterTuxAgent.Util
             i.Data_impressao = DateTime.Now;
             i.Cod_politica = SessaoSistema.User.Cod_politica;
             i.Tamanho_pagina = printJob.PaperKind.ToString();
-            i.Driver = job.HostingPrintQueue.QueueDriver.Name.ToString();
+            i.Driver = job.HostingPrintQueue.QueueDriver.Name;
             i.Cor = (int)job.HostingPrintQueue.CurrentJobSettings.CurrentPrintTicket.OutputColor;
             i.Status = job.JobStatus.ToString();
             i.Cod_usuario = SessaoSistema.User.Id;
