@@ -266,7 +266,7 @@ namespace PrinterTuxAgent.DAO
                         // Silent is true only when getSilent returns "nulo", which happens when
                         // cod_apontamento is NULL or when no user has this login; any numeric
                         // value makes it false.
-                        usu.Silent = getSilent(usu.Login) == "nulo" ? true : false;
+                        usu.Silent = getSilent(usu.Login) == "nulo";
 
                         // getQuotas filters by user.Pin and user.Cod_grupo, so both must already
                         // be set on usu before this call.
@@ -330,7 +330,7 @@ namespace PrinterTuxAgent.DAO
                         // Here the silent flag is looked up by the login passed in rather than the
                         // one read from the row; both match because the query filters on that
                         // login.
-                        usu.Silent = getSilent(usuario) == "nulo" ? true : false;
+                        usu.Silent = getSilent(usuario) == "nulo";
                         getQuotas(usu, drUsuario.GetString(drUsuario.GetOrdinal("tabela_modulo_perl")));
                     }
                 }
@@ -388,7 +388,7 @@ namespace PrinterTuxAgent.DAO
                         usu.Cota_infinita = drUsuario["quota_infinita"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(drUsuario.GetOrdinal("quota_infinita"));
                         usu.Impressao_segura = drUsuario["impressao_segura"].Equals(DBNull.Value) ? -99 : drUsuario.GetInt32(drUsuario.GetOrdinal("impressao_segura"));
                         usu.Centrocustoativado = drUsuario["valor"].ToString().Equals("sim") ? 1 : 0;
-                        usu.Silent = getSilent(usuario) == "nulo" ? true : false;
+                        usu.Silent = getSilent(usuario) == "nulo";
                         getQuotas(usu, drUsuario.GetString(drUsuario.GetOrdinal("tabela_modulo_perl")));
                     }
                 }
