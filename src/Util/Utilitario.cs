@@ -203,27 +203,27 @@ namespace PrinterTuxAgent.Util
             // that follow fail.
             job.Resume();
 
-            Job i = new Job();
-            i.Id_job = job.JobIdentifier;
-            i.Nome_documento_job = job.Name;
-            i.Cod_impressora = new UtilDAO().codImpressora(job.HostingPrintQueue.Name);
-            i.Usuario_job = job.Submitter;
-            i.Quantidade_paginas_job = jobpages;
-            i.Estacao = new Utilitario().getIp();
-            i.Data_impressao = DateTime.Now;
-            i.Cod_politica = SessaoSistema.User.Cod_politica;
-            i.Tamanho_pagina = printJob.PaperKind.ToString();
-            i.Driver = job.HostingPrintQueue.QueueDriver.Name;
-            i.Cor = (int)job.HostingPrintQueue.CurrentJobSettings.CurrentPrintTicket.OutputColor;
-            i.Status = job.JobStatus.ToString();
-            i.Cod_usuario = SessaoSistema.User.Id;
-            i.Observacao = observacao;
+            Job impressao = new Job();
+            impressao.Id_job = job.JobIdentifier;
+            impressao.Nome_documento_job = job.Name;
+            impressao.Cod_impressora = new UtilDAO().codImpressora(job.HostingPrintQueue.Name);
+            impressao.Usuario_job = job.Submitter;
+            impressao.Quantidade_paginas_job = jobpages;
+            impressao.Estacao = new Utilitario().getIp();
+            impressao.Data_impressao = DateTime.Now;
+            impressao.Cod_politica = SessaoSistema.User.Cod_politica;
+            impressao.Tamanho_pagina = printJob.PaperKind.ToString();
+            impressao.Driver = job.HostingPrintQueue.QueueDriver.Name;
+            impressao.Cor = (int)job.HostingPrintQueue.CurrentJobSettings.CurrentPrintTicket.OutputColor;
+            impressao.Status = job.JobStatus.ToString();
+            impressao.Cod_usuario = SessaoSistema.User.Id;
+            impressao.Observacao = observacao;
             // Unless a cost centre is given, uses the first one in the user's dictionary. An
             // empty dictionary throws here.
-            i.Cod_centro_custo = codCentroCusto ?? SessaoSistema.User.Dict_centro_custo.Keys.ElementAt(0);
+            impressao.Cod_centro_custo = codCentroCusto ?? SessaoSistema.User.Dict_centro_custo.Keys.ElementAt(0);
 
 
-            if (new JobDAO().insertImpressoesLocal(i))
+            if (new JobDAO().insertImpressoesLocal(impressao))
             {
                 int cont = new UtilDAO().ultimaImpressaoByUser(SessaoSistema.User.Id);
 
@@ -237,7 +237,7 @@ namespace PrinterTuxAgent.Util
                         cont = new UtilDAO().ultimaImpressaoByUser(SessaoSistema.User.Id);
                     }
 
-                    if (new JobDAO().updateImpressoesTux(i, cont))
+                    if (new JobDAO().updateImpressoesTux(impressao, cont))
                     {
                         notifyIcon.Visible = true;
                         notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
@@ -258,9 +258,9 @@ namespace PrinterTuxAgent.Util
                     {
                         cont2 = new UtilDAO().ultimaImpressaoSegByUser(SessaoSistema.User.Id);
                     }
-                    if (new JobDAO().updateImpressoesSeguraTux(i, cont2))
+                    if (new JobDAO().updateImpressoesSeguraTux(impressao, cont2))
                     {
-                        dao.InsertImpressões_ImpressoesSeg(i, cont2);
+                        dao.InsertImpressões_ImpressoesSeg(impressao, cont2);
                         notifyIcon.Visible = true;
                         notifyIcon.BalloonTipIcon = ToolTipIcon.Info;
                         notifyIcon.BalloonTipTitle = "Printertux Agent";
