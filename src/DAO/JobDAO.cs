@@ -41,9 +41,7 @@ namespace PrinterTuxAgent.DAO
                 sql.Append("data_atualizacao,"); //14
                 sql.Append("cod_impressora) "); //15
                 sql.Append("values");
-                // The parameter name here is @cod_status_impressora although the column is
-                // cod_status_impressao; it must match the AddWithValue name below, not the column.
-                sql.Append("(@cod_status_impressora," +//1
+                sql.Append("(@cod_status_impressao," +//1
                     "@cod_usuario," +//2
                     "@data_impressao," +//3
                     "@hora_impressao," + //4
@@ -64,7 +62,7 @@ namespace PrinterTuxAgent.DAO
 
                 SqliteCommand cmdql = new SqliteCommand(sql.ToString(), consql);
 
-                cmdql.Parameters.AddWithValue("@cod_status_impressora", 1);
+                cmdql.Parameters.AddWithValue("@cod_status_impressao", 1);
                 cmdql.Parameters.AddWithValue("@cod_usuario", job.Cod_usuario);
                 // Dates are stored as text, day first, so text ordering is not date ordering. A
                 // 14:05 print on 3 March 2024 gives "03/03/2024" and "14:05"; hours before 10 have
